@@ -116,7 +116,7 @@ namespace PELDEBEX.ServerCluster.MetaData
         /// </summary>
         /// <value>The MetaTypes.</value>
         [DataMember]
-        public IList<MetaType> MetaTypes { get; set; }
+        public IList<ProjectMetaType> MetaTypes { get; set; }
 
         /// <summary>
         /// Position used to order the fields. It takes part in equality, so two definitions that
@@ -134,7 +134,7 @@ namespace PELDEBEX.ServerCluster.MetaData
         /// </summary>
         public EntityMeta()
         {
-            MetaTypes = new List<MetaType>();
+            MetaTypes = new List<ProjectMetaType>();
         }
 
         #region Methods

@@ -51,6 +51,6 @@ namespace PELDEBEX.ServerCluster.MetaData
 
 		string SectionName { get; set; }
 
-		IList<MetaType> MetaTypes { get; set; }
+		IList<ProjectMetaType> MetaTypes { get; set; }
 	}
 }
