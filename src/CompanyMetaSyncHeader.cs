@@ -44,8 +44,7 @@ namespace PELDEBEX.ServerCluster.MetaData
             // plain header, even with the same field values.
             if (obj.GetType() != this.GetType()) return false;
 
-            var other = (CompanyMetaSyncHeader)obj;
-            return this.Equals(other);
+            return this.Equals((CompanyMetaSyncHeader)obj);
         }
 
         public static bool operator ==(CompanyMetaSyncHeader obj1, CompanyMetaSyncHeader obj2)

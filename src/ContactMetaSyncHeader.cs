@@ -44,8 +44,7 @@ namespace PELDEBEX.ServerCluster.MetaData
             // plain header, even with the same field values.
             if (obj.GetType() != this.GetType()) return false;
 
-            var other = (ContactMetaSyncHeader)obj;
-            return this.Equals(other);
+            return this.Equals((ContactMetaSyncHeader)obj);
         }
 
         public static bool operator ==(ContactMetaSyncHeader obj1, ContactMetaSyncHeader obj2)

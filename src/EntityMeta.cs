@@ -175,8 +175,7 @@ namespace PELDEBEX.ServerCluster.MetaData
             if (ReferenceEquals(this, obj)) return true;
             if (obj.GetType() != this.GetType()) return false;
 
-            var other = (EntityMeta)obj;
-            return this.Equals(other);
+            return this.Equals((EntityMeta)obj);
         }
 
         /// <summary>

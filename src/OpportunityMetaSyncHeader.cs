@@ -44,8 +44,7 @@ namespace PELDEBEX.ServerCluster.MetaData
             // plain header, even with the same field values.
             if (obj.GetType() != this.GetType()) return false;
 
-            var other = (OpportunityMetaSyncHeader)obj;
-            return this.Equals(other);
+            return this.Equals((OpportunityMetaSyncHeader)obj);
         }
 
         public static bool operator ==(OpportunityMetaSyncHeader obj1, OpportunityMetaSyncHeader obj2)

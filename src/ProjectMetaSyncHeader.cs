@@ -44,8 +44,7 @@ namespace PELDEBEX.ServerCluster.MetaData
             // plain header, even with the same field values.
             if (obj.GetType() != this.GetType()) return false;
 
-            var other = (ProjectMetaSyncHeader)obj;
-            return this.Equals(other);
+            return this.Equals((ProjectMetaSyncHeader)obj);
         }
 
         public static bool operator ==(ProjectMetaSyncHeader obj1, ProjectMetaSyncHeader obj2)

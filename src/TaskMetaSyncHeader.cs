@@ -44,8 +44,7 @@ namespace PELDEBEX.ServerCluster.MetaData
             // plain header, even with the same field values.
             if (obj.GetType() != this.GetType()) return false;
 
-            var other = (TaskMetaSyncHeader)obj;
-            return this.Equals(other);
+            return this.Equals((TaskMetaSyncHeader)obj);
         }
 
         public static bool operator ==(TaskMetaSyncHeader obj1, TaskMetaSyncHeader obj2)
